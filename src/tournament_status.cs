@@ -1,0 +1,44 @@
+using System;
+
+using UnityEngine;
+
+
+
+[Serializable]
+
+public class tournament_status : MonoBehaviour
+
+{
+
+	public tournament_status()
+
+	{
+
+	}
+
+
+
+	public virtual void Start()
+
+	{
+
+	}
+
+
+
+	public virtual void Update()
+
+	{
+
+		// Escape is the Android back key. Other platforms ignore it here.
+		if (Application.platform == RuntimePlatform.Android && Input.GetKeyUp(KeyCode.Escape))
+
+		{
+
+			Application.LoadLevel("MainMenu");
+
+		}
+
+	}
+
+}

@@ -107,8 +107,7 @@ public class FlagSelector : MonoBehaviour
 
 		p_flage_no = 0;
 
-		// Start reads "playerteam", but the arrows write their choice to "player_tournament".
-		p_flage_no = PlayerPrefs.GetInt("playerteam");
+		p_flage_no = PlayerPrefs.GetInt("player_tournament");
 
 		op_flage_no = PlayerPrefs.GetInt("oppentsteam");
 

@@ -81,7 +81,7 @@ public class TournamentMatch : UnityEngine.MonoBehaviour
 	}
 	public virtual void matchwith()
 	{
-		p_flage_no = UnityEngine.PlayerPrefs.GetInt("playerteam");
+		p_flage_no = UnityEngine.PlayerPrefs.GetInt("player_tournament");
 		UnityEngine.PlayerPrefs.SetInt("team_selected", 1);
 		// Random.Range with ints excludes the max, so opponents only come from 0 to 8. Each stage
 		// redraws until it differs from the player and from every earlier stage, giving four

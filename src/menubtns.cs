@@ -33,7 +33,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.PlayerPrefs.SetInt("sound", 1);
 			UnityEngine.PlayerPrefs.SetInt("Music", 1);
-			UnityEngine.GameObject.Find("GameObject").SendMessage("music_on");
+			UnityEngine.GameObject.Find("Main Camera").SendMessage("music_on");
 		}
 		is_child_window_show = false;
 		swipe_sound();

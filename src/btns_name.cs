@@ -1,0 +1,19 @@
+using System;
+
+
+
+[Serializable]
+
+public enum btns_name
+
+{
+
+	Music,
+
+	Sound,
+
+	Difficulty,
+
+	time
+
+}

@@ -1,0 +1,15 @@
+using System;
+
+
+
+[Serializable]
+
+public enum settingbtns
+
+{
+
+	back,
+
+	next
+
+}

@@ -1,0 +1,15 @@
+using System;
+
+
+
+[Serializable]
+
+public enum tournament_state
+
+{
+
+	arrow_next,
+
+	arrow_back
+
+}

@@ -11,24 +11,22 @@ public class AdStandIn : MonoBehaviour
 		Engine.Say("ad shown by " + gameObject.name);
 	}
 }
-public class CBManager : MonoBehaviour
+/// <summary>
+/// The three Chartboost components only say that they were set up.
+/// </summary>
+public class ChartboostStandIn : MonoBehaviour
 {
-	void Awake()
+	protected void Awake()
 	{
-		Engine.Say("CBManager set up");
+		Engine.Say(GetType().Name + " set up");
 	}
 }
-public class CBEventListener : MonoBehaviour
+public class CBManager : ChartboostStandIn
 {
-	void Awake()
-	{
-		Engine.Say("CBEventListener set up");
-	}
 }
-public class ChartBoost : MonoBehaviour
+public class CBEventListener : ChartboostStandIn
 {
-	void Awake()
-	{
-		Engine.Say("ChartBoost set up");
-	}
+}
+public class ChartBoost : ChartboostStandIn
+{
 }

@@ -105,8 +105,6 @@ public class FlagSelector : MonoBehaviour
 
 		swipe_sound();
 
-		p_flage_no = 0;
-
 		p_flage_no = PlayerPrefs.GetInt("player_tournament");
 
 		op_flage_no = PlayerPrefs.GetInt("oppentsteam");
@@ -184,7 +182,7 @@ public class FlagSelector : MonoBehaviour
 
 			PlayerPrefs.SetInt("player_tournament", p_flage_no);
 
-			print((object) ("player_tournament flag" + PlayerPrefs.GetInt("player_tournament")));
+			print("player_tournament flag" + PlayerPrefs.GetInt("player_tournament"));
 
 			playerflages_guitexture.texture = flages_texture2d[p_flage_no];
 

@@ -30,7 +30,6 @@ public class OpponentSelector : UnityEngine.MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		p_flage_no = 0;
 		p_flage_no = UnityEngine.PlayerPrefs.GetInt("playerteam");
 		op_flage_no = 0;
 		// The opponent starts at 0, or at 1 when the player is 0, so the two never match.
@@ -56,8 +55,7 @@ public class OpponentSelector : UnityEngine.MonoBehaviour
 	}
 	public virtual void action_up()
 	{
-		click_state buttonType = BtnType;
-		if (buttonType == click_state.op_up)
+		if (BtnType == click_state.op_up)
 		{
 			UnityEngine.Debug.Log("up");
 			// Steps up, skipping the player's team and wrapping past 9. With player 3, 2 goes to
@@ -79,7 +77,7 @@ public class OpponentSelector : UnityEngine.MonoBehaviour
 			oppontflages_guitexture.texture = flages_texture2d[op_flage_no];
 			this.Opponent.renderer.material.mainTexture = uniform_Texture[op_flage_no];
 		}
-		else if (buttonType == click_state.op_down)
+		else if (BtnType == click_state.op_down)
 		{
 			// This mirrors the up step. With player 3, 4 goes to 2. From 0 it wraps to 9, or to 8
 			// when the player is 9.
@@ -103,11 +101,6 @@ public class OpponentSelector : UnityEngine.MonoBehaviour
 	}
 	public virtual bool IsMobile()
 	{
-		bool isMobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
-		if (!isMobile)
-		{
-			isMobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
-		}
-		return isMobile;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
 	}
 }

@@ -285,9 +285,7 @@ public class SettingButton : MonoBehaviour
 
 	{
 
-		var num = 0;
-
-		num = PlayerPrefs.GetInt("difficulty");
+		var num = PlayerPrefs.GetInt("difficulty");
 
 		switch (BtnType)
 
@@ -354,9 +352,7 @@ public class SettingButton : MonoBehaviour
 
 	{
 
-		var num = 0;
-
-		num = PlayerPrefs.GetInt("time");
+		var num = PlayerPrefs.GetInt("time");
 
 		switch (BtnType)
 

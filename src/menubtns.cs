@@ -95,8 +95,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 	{
 		if (!is_child_window_show)
 		{
-			Btn_mainmenu buttonType = Btn_mainmenuType;
-			if (buttonType == Btn_mainmenu.Play)
+			if (Btn_mainmenuType == Btn_mainmenu.Play)
 			{
 				swipe_sound();
 				UnityEngine.GameObject.Find("GameObject/btn_play").animation.Play("btn_play_selector");
@@ -111,19 +110,19 @@ public class menubtns : UnityEngine.MonoBehaviour
 				is_child_window_show = true;
 				selection_team.active = true;
 			}
-			else if (buttonType == Btn_mainmenu.Credit)
+			else if (Btn_mainmenuType == Btn_mainmenu.Credit)
 			{
 				gameobject.active = true;
 				is_child_window_show = true;
 				UnityEngine.Debug.Log("credit");
 			}
-			else if (buttonType == Btn_mainmenu.Helps)
+			else if (Btn_mainmenuType == Btn_mainmenu.Helps)
 			{
 				gameobject.active = true;
 				is_child_window_show = true;
 				UnityEngine.Debug.Log("help");
 			}
-			else if (buttonType == Btn_mainmenu.MoreGames)
+			else if (Btn_mainmenuType == Btn_mainmenu.MoreGames)
 			{
 				if (leadbolt_fre)
 				{
@@ -136,11 +135,11 @@ public class menubtns : UnityEngine.MonoBehaviour
 					UnityEngine.Application.LoadLevel("moregames");
 				}
 			}
-			else if (buttonType == Btn_mainmenu.AdsFree)
+			else if (Btn_mainmenuType == Btn_mainmenu.AdsFree)
 			{
 				UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.football.adsfree&hl=en");
 			}
-			else if (buttonType == Btn_mainmenu.Setting)
+			else if (Btn_mainmenuType == Btn_mainmenu.Setting)
 			{
 				swipe_sound();
 				UnityEngine.GameObject.Find("GameObject/btn_play").animation.Play("btn_play_selector");
@@ -151,7 +150,7 @@ public class menubtns : UnityEngine.MonoBehaviour
 				selection_team.active = true;
 				is_child_window_show = true;
 			}
-			else if (buttonType == Btn_mainmenu.Tournament)
+			else if (Btn_mainmenuType == Btn_mainmenu.Tournament)
 			{
 				swipe_sound();
 				UnityEngine.GameObject.Find("GameObject/btn_play").animation.Play("btn_play_selector");
@@ -164,17 +163,12 @@ public class menubtns : UnityEngine.MonoBehaviour
 				UnityEngine.PlayerPrefs.SetInt("is_tounament_match", 2);
 				is_child_window_show = true;
 			}
-			else if (buttonType == Btn_mainmenu.rateus)
+			else if (Btn_mainmenuType == Btn_mainmenu.rateus)
 				UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.football.free&hl=en");
 		}
 	}
 	public virtual bool IsMobile()
 	{
-		bool isMobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer;
-		if (!isMobile)
-		{
-			isMobile = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
-		}
-		return isMobile;
+		return UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android;
 	}
 }

@@ -187,7 +187,7 @@ public class tournament_play_back : MonoBehaviour
 
 		case tbtns_status.play_select_team:
 
-			print((object) ("player_tournament flag" + PlayerPrefs.GetInt("player_tournament")));
+			print("player_tournament flag" + PlayerPrefs.GetInt("player_tournament"));
 
 			Application.LoadLevel("Tournament");
 
@@ -204,7 +204,7 @@ public class tournament_play_back : MonoBehaviour
 
 		case tbtns_status.newgame:
 
-			print((object) ("BtnType" + BtnType));
+			print("BtnType" + BtnType);
 
 			Application.LoadLevel("Select_Tournement_Team");
 

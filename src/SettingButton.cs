@@ -285,7 +285,7 @@ public class SettingButton : MonoBehaviour
 
 	{
 
-		var num = PlayerPrefs.GetInt("difficulty");
+		var level = PlayerPrefs.GetInt("difficulty");
 
 		switch (BtnType)
 
@@ -293,11 +293,11 @@ public class SettingButton : MonoBehaviour
 
 		case settingbtns.back:
 
-			if (num > 0)
+			if (level > 0)
 
 			{
 
-				num--;
+				level--;
 
 			}
 
@@ -305,23 +305,23 @@ public class SettingButton : MonoBehaviour
 
 			{
 
-				num = 2;
+				level = 2;
 
 			}
 
-			btn_gui.texture = btn_texture[num];
+			btn_gui.texture = btn_texture[level];
 
-			PlayerPrefs.SetInt("difficulty", num);
+			PlayerPrefs.SetInt("difficulty", level);
 
 			break;
 
 		case settingbtns.next:
 
-			if (num < 2)
+			if (level < 2)
 
 			{
 
-				num++;
+				level++;
 
 			}
 
@@ -329,13 +329,13 @@ public class SettingButton : MonoBehaviour
 
 			{
 
-				num = 0;
+				level = 0;
 
 			}
 
-			btn_gui.texture = btn_texture[num];
+			btn_gui.texture = btn_texture[level];
 
-			PlayerPrefs.SetInt("difficulty", num);
+			PlayerPrefs.SetInt("difficulty", level);
 
 			break;
 
@@ -352,7 +352,7 @@ public class SettingButton : MonoBehaviour
 
 	{
 
-		var num = PlayerPrefs.GetInt("time");
+		var time = PlayerPrefs.GetInt("time");
 
 		switch (BtnType)
 
@@ -360,11 +360,11 @@ public class SettingButton : MonoBehaviour
 
 		case settingbtns.back:
 
-			if (num > 0)
+			if (time > 0)
 
 			{
 
-				num--;
+				time--;
 
 			}
 
@@ -372,23 +372,23 @@ public class SettingButton : MonoBehaviour
 
 			{
 
-				num = 3;
+				time = 3;
 
 			}
 
-			btn_gui.texture = btn_texture[num];
+			btn_gui.texture = btn_texture[time];
 
-			PlayerPrefs.SetInt("time", num);
+			PlayerPrefs.SetInt("time", time);
 
 			break;
 
 		case settingbtns.next:
 
-			if (num < 3)
+			if (time < 3)
 
 			{
 
-				num++;
+				time++;
 
 			}
 
@@ -396,13 +396,13 @@ public class SettingButton : MonoBehaviour
 
 			{
 
-				num = 0;
+				time = 0;
 
 			}
 
-			btn_gui.texture = btn_texture[num];
+			btn_gui.texture = btn_texture[time];
 
-			PlayerPrefs.SetInt("time", num);
+			PlayerPrefs.SetInt("time", time);
 
 			break;
 

@@ -12,8 +12,8 @@ public class TournamentMatch : UnityEngine.MonoBehaviour
 	public UnityEngine.Texture2D[] match_status;
 	private int group1;
 	private int group2;
-	private int group3;
-	private int group4;
+	private int semifinal;
+	private int final;
 	[System.NonSerialized]
 	public static int p_flage_no;
 	[System.NonSerialized]
@@ -98,10 +98,10 @@ public class TournamentMatch : UnityEngine.MonoBehaviour
 		op_flage_no = UnityEngine.Random.Range(0, 9);
 		while (p_flage_no == op_flage_no || (op_flage_no == group1 || op_flage_no == group2)) op_flage_no = UnityEngine.Random.Range(0, 9);
 		UnityEngine.PlayerPrefs.SetInt("oponent_tournament_semifinal", op_flage_no);
-		group3 = op_flage_no;
+		semifinal = op_flage_no;
 		op_flage_no = UnityEngine.Random.Range(0, 9);
-		while (p_flage_no == op_flage_no || (op_flage_no == group1 || (op_flage_no == group2 || op_flage_no == group3))) op_flage_no = UnityEngine.Random.Range(0, 9);
+		while (p_flage_no == op_flage_no || (op_flage_no == group1 || (op_flage_no == group2 || op_flage_no == semifinal))) op_flage_no = UnityEngine.Random.Range(0, 9);
 		UnityEngine.PlayerPrefs.SetInt("oponent_tournament_final", op_flage_no);
-		group4 = op_flage_no;
+		final = op_flage_no;
 	}
 }

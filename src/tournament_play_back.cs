@@ -68,17 +68,17 @@ public class tournament_play_back : MonoBehaviour
 
 		{
 
-			var num = 0;
+			var i = 0;
 
 			Touch[] touches = Input.touches;
 
-			int num2 = touches.Length;
+			int count = touches.Length;
 
-			while (num < num2)
+			while (i < count)
 
 			{
 
-				if (touches[num].phase == TouchPhase.Began && level_guitexture.HitTest(touches[num].position))
+				if (touches[i].phase == TouchPhase.Began && level_guitexture.HitTest(touches[i].position))
 
 				{
 
@@ -88,11 +88,11 @@ public class tournament_play_back : MonoBehaviour
 
 				}
 
-				if (touches[num].phase == TouchPhase.Ended)
+				if (touches[i].phase == TouchPhase.Ended)
 
 				{
 
-					if (level_guitexture.HitTest(touches[num].position))
+					if (level_guitexture.HitTest(touches[i].position))
 
 					{
 
@@ -104,7 +104,7 @@ public class tournament_play_back : MonoBehaviour
 
 				}
 
-				num++;
+				i++;
 
 			}
 

@@ -15,7 +15,7 @@ public class AddingChartBoost : UnityEngine.MonoBehaviour
 		UnityEngine.PlayerPrefs.SetInt("ChartBoost", UnityEngine.PlayerPrefs.GetInt("ChartBoost", 0) + 1);
 		if (UnityEngine.PlayerPrefs.GetInt("ChartBoost", 0) == 1)
 		{
-			UnityEngine.MonoBehaviour.print("Chartboost Awake");
+			print("Chartboost Awake");
 			goCBM = new UnityEngine.GameObject();
 			goCBM.AddComponent("CBManager");
 			goCBE = new UnityEngine.GameObject();
@@ -34,7 +34,7 @@ public class AddingChartBoost : UnityEngine.MonoBehaviour
 		// Awake reach 1 again: counts run 1, 2, 3→0, 1, so setup happens every third load.
 		if (UnityEngine.PlayerPrefs.GetInt("ChartBoost", 0) == 1)
 		{
-			UnityEngine.MonoBehaviour.print("Chartboost Start");
+			print("Chartboost Start");
 			goCB = new UnityEngine.GameObject();
 			goCB.AddComponent("ChartBoost");
 			yield return null;

@@ -57,14 +57,6 @@ public class FlagSelector : MonoBehaviour
 
 
 
-	static FlagSelector()
-
-	{
-
-	}
-
-
-
 	public virtual void btn_sound()
 
 	{

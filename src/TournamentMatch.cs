@@ -40,7 +40,7 @@ public class TournamentMatch : UnityEngine.MonoBehaviour
 		if (status == 0)
 		{
 			// Logs the opponent saved earlier, before this stage overwrites it.
-			UnityEngine.MonoBehaviour.print("OP_Flag_No " + UnityEngine.PlayerPrefs.GetInt("oppentsteam", op_flage_no));
+			print("OP_Flag_No " + UnityEngine.PlayerPrefs.GetInt("oppentsteam", op_flage_no));
 			op_flage_no = UnityEngine.PlayerPrefs.GetInt("oponent_tournament_group1");
 			// This is the same key that OpponentSelector writes for a non-tournament match.
 			UnityEngine.PlayerPrefs.SetInt("oppentsteam", op_flage_no);

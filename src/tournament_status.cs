@@ -10,14 +10,6 @@ public class tournament_status : MonoBehaviour
 
 {
 
-	public tournament_status()
-
-	{
-
-	}
-
-
-
 	public virtual void Start()
 
 	{
